@@ -21,8 +21,8 @@ namespace BrinoVex
         {
             ThisSection = thisSection;
             ActionLog = ThisSection.Rtb_Log;
-            // The selection font at construction becomes the normal font. It is restored after
-            // every append, so bold covers only one piece of text.
+            // The selection font and colour at construction become the normal ones. They are
+            // restored after every append, so bold and colour cover only one piece of text.
             NormalFont = ActionLog.SelectionFont;
             NormalColour = ActionLog.SelectionColor;
             BoldFont = new Font( this.NormalFont.FontFamily, this.NormalFont.Size, FontStyle.Bold );
@@ -58,10 +58,11 @@ namespace BrinoVex
                 }// End Set Colour.
 
                 ActionLog.AppendText( Text );
-                // The caret moves to the end before the font is reset, so the next append starts
-                // in the normal font.
+                // The caret moves to the end before the font and colour are reset, so the next
+                // append starts in the normal font and colour.
                 ActionLog.SelectionStart = ActionLog.Text.Length;
                 ActionLog.SelectionFont = NormalFont;
+                ActionLog.SelectionColor = NormalColour;
                 ActionLog.ScrollToCaret();
                 Application.DoEvents();
             } // End else Correct Thread

@@ -135,7 +135,7 @@ namespace BrinoVex
                                 else if ( players.Length > 2 )
                                     pDatabase.Add( new C_Player()
                                     {
-                                        name1 = string.Join( ' ', players, 0, players.Length - 1 ),
+                                        name1 = string.Join( " ", players, 0, players.Length - 1 ),
                                         name2 = players[players.Length - 1],
                                         Id = i_index.ToString()
                                     } );

@@ -71,17 +71,17 @@ namespace BrinoVex {
         private C_Player FindPlayer(string PlayerName) {
             C_Player thisPlayer = null;
 
-            // Names longer than 18 characters keep only their last 18. A 20-character name loses
-            // its first two.
+            // Names longer than 18 characters keep only their first 18. A 20-character name loses
+            // its last two.
             if (PlayerName.Length > 18) {
-                PlayerName = PlayerName.Substring(PlayerName.Length - 18, 18);
+                PlayerName = PlayerName.Substring(0, 18);
             }
 
             // With more than two words, all but the last form name1 and the last forms name2. For
             // example, "A B C" gives "A B" and "C".
             string[] NameParts = PlayerName.Trim('"').Split(' ');
             if (NameParts.Length > 2) {
-                NameParts[0] = string.Join(' ', NameParts, 0, NameParts.Length - 1);
+                NameParts[0] = string.Join(" ", NameParts, 0, NameParts.Length - 1);
                 NameParts[1] = NameParts[NameParts.Length - 1];
                 Array.Resize(ref NameParts, 2);
             }

@@ -378,6 +378,8 @@ namespace BrinoVex
             {
                 return false;
             }
+            // The Event may name another section, and the rest of the read belongs to it.
+            Alog.Switch(uc_Section = F_Main.Sections[SectIdx]);
 
             // Movement reading starts at line index 4, whatever position the event read left.
             xMLDescriptor.XMLineIndex = 4;
@@ -586,6 +588,7 @@ namespace BrinoVex
             // Finds the section markers first, then reads tables, players and results from the
             // line indexes they give. IO and parse errors are only logged, never thrown.
             Uc_Section uc_Section = F_Main.Sections[SectIdx];
+            Alog.Switch(uc_Section);
 
             int ResultsStart = 0;
             int PlayersStart = 0;
@@ -914,6 +917,7 @@ namespace BrinoVex
                     }
                     Result.Lead = Items[15].Replace("\"", String.Empty);
                     Result.TricksMade = Items[14].Replace("\"", String.Empty);
+                    uc_Section.Rounds[Result.RoundNbr - 1].Results.Add(Result);
                 }
                 LinesDone++;
 
@@ -952,7 +956,9 @@ namespace BrinoVex
                     NbrStr = (int.Parse(Items[6].Trim('"')) + uc_Section.LowestTableDelta).ToString();
                 }
 
-                uc_Section.Tables.Add(new C_Table() { TableNbr = int.Parse(NbrStr) });
+                // The interface file's tables are already there; only a table it lacks is added.
+                if (!uc_Section.Tables.Exists(t => t.TableNbr == int.Parse(NbrStr)))
+                    uc_Section.Tables.Add(new C_Table() { TableNbr = int.Parse(NbrStr) });
             }
         }
 

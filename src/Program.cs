@@ -14,8 +14,7 @@ static class Program
     [STAThread]
     static void Main(string[] InterfaceFile)
     {
-        // Initialize application settings and default font
-        Application.SetDefaultFont(new Font(new FontFamily("Microsoft Sans Serif"), 8));
+        // Initialize application settings
         Application.EnableVisualStyles();
         // Must run before any window is created.
         Application.SetCompatibleTextRenderingDefault(false);

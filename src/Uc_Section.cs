@@ -293,7 +293,9 @@ namespace BrinoVex
 				{
 					if (F_Main.ReadBridgewebsFile())
 					{
-						B_LogonTables.Enabled = true;
+						// The file may have been read into another section, named by its Event.
+						B_ReadFile.Enabled = F_Main.Sections[F_Main.SectIdx] != this;
+						F_Main.Sections[F_Main.SectIdx].B_LogonTables.Enabled = true;
 						return;
 					}
 					else
