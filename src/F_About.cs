@@ -55,7 +55,7 @@ namespace ScoreBridge_Common
             // F_About
             // 
             this.AcceptButton = this.B_OK;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.B_OK;
             this.ClientSize = new System.Drawing.Size(223,110);

@@ -131,7 +131,7 @@ namespace BrinoVex
             // F_Manage
             // 
             this.AcceptButton = this.B_Accept;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.B_Cancel;
             this.ClientSize = new System.Drawing.Size(223,120);
