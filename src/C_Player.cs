@@ -44,7 +44,7 @@ namespace BrinoVex
                 name1 = names[0];
                 if (names.Length > 1)
                 {
-                    name2 = value.Replace(name1 + " ", "");
+                    name2 = value.Substring(name1.Length + 1);
                 }
             }
         }

@@ -55,7 +55,8 @@ namespace BrinoVex
                 }
                 catch (Exception BMdata)
                 {
-                    System.Diagnostics.Debugger.Break();
+                    if (System.Diagnostics.Debugger.IsAttached)
+                        System.Diagnostics.Debugger.Break();
                     Alog.Log( "Error opening connection to Quavovio (Access 2000) interface file\r\n", true, Color.Red );
                     Alog.Log( "Error Source: C_PlayerDatabase.ReadPlayerDatabase\r\n", true, Color.Red );
                     Alog.Log( "Error Description:  " + BMdata.Message + "\r\n", true, Color.Red );

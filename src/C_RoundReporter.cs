@@ -48,7 +48,9 @@ namespace BrinoVex
             PlayTimer.Stop();
             if ( PlayTimer.BoardIndx >= 0 )
             {
-                ResultsReported += ReportFirstTableResult( PlayTimer.BoardIndx );// After this instance of the method exits, one board contract has been reported.
+                // This play timer is finished; the next board gets a new one.
+                PlayTimer.Dispose();
+                ReportFirstTableResult( PlayTimer.BoardIndx );// After this instance of the method exits, one board contract has been reported.
                 return; // to here and waits for next results function to be called by the timer elapsed event.
                         // Will be same result for the first round as previous exit because we need to display board's contract before play starts
             }
@@ -250,6 +252,7 @@ namespace BrinoVex
                                 DateTime.Now.ToString( "dd/MM/yyyy" ) + "#, #" +
                                 DateTime.Now.ToString( "HH:mm:ss" ) + "# )";
                         }
+                        ThisSection.S_OleDbInsertCmd?.Dispose();
                         ThisSection.S_OleDbInsertCmd = new OleDbCommand( command, ThisSection.S_OleDbConnection );
                         ThisSection.S_OleDbInsertCmd.CommandType = CommandType.Text;
                         // OleDb placeholders are positional. These values fill [NS/EW], Contract,
@@ -266,7 +269,8 @@ namespace BrinoVex
                         }
                         catch ( Exception E )
                         {
-                            System.Diagnostics.Debugger.Break();
+                            if ( System.Diagnostics.Debugger.IsAttached )
+                                System.Diagnostics.Debugger.Break();
 
                             this.Alog.Log( "Error Description: " + E.Message + " \r\n", true, Color.Red );
                             this.Alog.Log(
@@ -275,7 +279,7 @@ namespace BrinoVex
                             this.Alog.Log( "OleDb Command String: " + command + "\r\n", true, Color.Red );
 
                             // Close the connection
-                            ThisSection.S_OleDbConnection.Close();
+                            ThisSection.S_OleDbConnection?.Close();
                             // The connection closed and cleared here is the section's shared one,
                             // also used by ReportResult.
                             ThisSection.S_OleDbConnection = null;
@@ -300,9 +304,18 @@ namespace BrinoVex
 
             nth = BoardIndx;
             // The first table's run starts at index 0, so the board offset is also this result's
-            // index.
-            result = ThisSection.Rounds[ThisSection.NextRound - 1].Results[nth];
-            ReportResult( result );
+            // index. When that run is too short, the entry belongs to another table: nothing is
+            // reported here, and the result timer starts from the first table's run instead.
+            List<C_Result> results = ThisSection.Rounds[ThisSection.NextRound - 1].Results;
+            if ( nth < NbrResults && results[nth].TableNbr == results[0].TableNbr )
+            {
+                result = results[nth];
+                ReportResult( result );
+            }
+            else
+            {
+                nth = 0;
+            }
 
             ResultIntervalTimer = new C_ResultIntervalTimer();
             ResultIntervalTimer.AutoReset = false;
@@ -316,7 +329,7 @@ namespace BrinoVex
             ResultIntervalTimer.Interval = Interval == 0 ? 100 : (double)Interval;
             ResultIntervalTimer.Start();
 
-            return 1; // We have just successfully reported ONE result
+            return 1; // We have just successfully reported ONE result, unless the first table lacks this board
         } // End ReportFirstTableResult
 
         /// <summary>
@@ -403,6 +416,7 @@ namespace BrinoVex
             }
 
 
+            ThisSection.S_OleDbInsertCmd?.Dispose();
             ThisSection.S_OleDbInsertCmd = new OleDbCommand( Command, ThisSection.S_OleDbConnection );
             ThisSection.S_OleDbInsertCmd.CommandType = CommandType.Text;
             // The positional placeholders take By, Contract, Lead and Remarks in that order. The
@@ -420,13 +434,14 @@ namespace BrinoVex
             }
             catch ( Exception E )
             {
-                System.Diagnostics.Debugger.Break();
+                if ( System.Diagnostics.Debugger.IsAttached )
+                    System.Diagnostics.Debugger.Break();
                 this.Alog.Log( "Error Description: " + E.Message + " \r\n", true, Color.Red );
                 this.Alog.Log( "Error Source: Section " + ThisSection.SectionLetter + ", C_Round Reporter.ReportResult\r\n", true, Color.Red );
                 this.Alog.Log( "OleDb Command String: " + Command + "\r\n", true, Color.Red );
 
-                // Close the connection
-                ThisSection.S_OleDbConnection.Close();
+                // Close the connection, unless an earlier error has already closed and cleared it
+                ThisSection.S_OleDbConnection?.Close();
                 ThisSection.S_OleDbConnection = null;
             }
         } // End ReportResult( C_Result ThisResult )

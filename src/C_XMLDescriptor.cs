@@ -690,11 +690,12 @@ namespace BrinoVex {
                 return string.Empty;
             }
 
-            return XMLText.Replace("&amp;", "&")
-                       .Replace("&lt;", "<")
+            // '&amp;' is decoded last so that the text it gives is not decoded again.
+            return XMLText.Replace("&lt;", "<")
                        .Replace("&gt;", ">")
                        .Replace("&quot;", "\"")
-                       .Replace("&apos;", "'");
+                       .Replace("&apos;", "'")
+                       .Replace("&amp;", "&");
         }
 
         private string XMLEncode(string PlainText) {

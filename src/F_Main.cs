@@ -988,7 +988,8 @@ namespace BrinoVex
                 }
                 catch (Exception e)
                 {
-                    Debugger.Break();
+                    if (Debugger.IsAttached)
+                        Debugger.Break();
                     Alog.Log("Error opening connection to Quavovio (Access 2000) interface file\r\n", true, Color.Red);
                     Alog.Log($"Error Source:       F_Main.ReadEventData\r\n", true, Color.Red);
                     Alog.Log("Error Description:  " + e.Message + "\r\n", true, Color.Red);
@@ -1055,7 +1056,8 @@ namespace BrinoVex
                             }
                             catch (Exception e)
                             {
-                                Debugger.Break();
+                                if (Debugger.IsAttached)
+                                    Debugger.Break();
                                 Alog.Log("Error Reading records from the SECTION Table", true, Color.Red);
                                 Alog.Log("Error Source:       F_Main.ReadSECTIONTable\r\n", true, Color.Red);
                                 Alog.Log(e.Message + "\r\n", true, Color.Red);
@@ -1152,7 +1154,8 @@ namespace BrinoVex
                 }
                 catch (Exception e)
                 {
-                    Debugger.Break();
+                    if (Debugger.IsAttached)
+                        Debugger.Break();
                     Alog.Log("Error opening connection to Quavovio (Access 2000) interface file\r\n", true, Color.Red);
                     Alog.Log($"Error Source:       F_Main.SetUpTables\r\n", true, Color.Red);
                     Alog.Log("Error Description:  " + e.Message + "\r\n", true, Color.Red);
@@ -1172,7 +1175,8 @@ namespace BrinoVex
                 }
                 catch (Exception e)
                 {
-                    Debugger.Break();
+                    if (Debugger.IsAttached)
+                        Debugger.Break();
                     Alog.Log("Error Selecting records for Section " + ThisSection.SectionLetter + " from the TABLES Table", true, Color.Red);
                     Alog.Log(e.Message + "\r\n", true, Color.Red);
                     if (S_OleDbConnection != null)
@@ -1196,7 +1200,8 @@ namespace BrinoVex
                             }
                             catch (Exception e)
                             {
-                                Debugger.Break();
+                                if (Debugger.IsAttached)
+                                    Debugger.Break();
                                 Alog.Log("Error Reading records for Section " + ThisSection.SectionLetter + " from the TABLES Table", true, Color.Red);
                                 Alog.Log("Error Source:       F_Main.SetUpTables\r\n", true, Color.Red);
                                 Alog.Log(e.Message + "\r\n", true, Color.Red);
@@ -1257,7 +1262,8 @@ namespace BrinoVex
                 }
                 catch (Exception e)
                 {
-                    Debugger.Break();
+                    if (Debugger.IsAttached)
+                        Debugger.Break();
                     Alog.Log("Error opening connection to Quavovio (Access 2000) interface file\r\n", true, Color.Red);
                     Alog.Log($"Error Source:       F_Main.SetUpTables\r\n", true, Color.Red);
                     Alog.Log("Error Description:  " + e.Message + "\r\n", true, Color.Red);
@@ -1304,7 +1310,8 @@ namespace BrinoVex
                 }
                 catch (Exception e)
                 {
-                    Debugger.Break();
+                    if (Debugger.IsAttached)
+                        Debugger.Break();
                     Alog.Log("Error Selecting records for Section " + ThisSection.SectionLetter + " from the ROUNDDATA Table", true, Color.Red);
                     Alog.Log(e.Message + "\r\n", true, Color.Red);
                     if (S_OleDbConnection != null)
@@ -1386,7 +1393,8 @@ namespace BrinoVex
                             }
                             catch (Exception e)
                             {
-                                Debugger.Break();
+                                if (Debugger.IsAttached)
+                                    Debugger.Break();
                                 Alog.Log("Error Reading records for Section " + ThisSection.SectionLetter + " from the TABLES Table", true, Color.Red);
                                 Alog.Log("Error Source:       F_Main.SetUpTables\r\n", true, Color.Red);
                                 Alog.Log(e.Message + "\r\n", true, Color.Red);
@@ -1404,6 +1412,9 @@ namespace BrinoVex
                     }
                 }
 
+                // The rounds 1 and 2 reader is done with before the next query.
+                S_OleDbReader.Close();
+
                 // Only select the RoundData records for this Section
                 SQLCommand = "SELECT * FROM [RoundData] WHERE [Section]=" + int.Parse(ThisSection.SectionId);
                 S_OleDbCommand = new OleDbCommand(SQLCommand, S_OleDbConnection);
@@ -1413,7 +1424,8 @@ namespace BrinoVex
                 }
                 catch (Exception e)
                 {
-                    Debugger.Break();
+                    if (Debugger.IsAttached)
+                        Debugger.Break();
                     Alog.Log("Error Selecting records for Section " + ThisSection.SectionLetter + " from the ROUNDDATA Table", true, Color.Red);
                     Alog.Log(e.Message + "\r\n", true, Color.Red);
                     if (S_OleDbConnection != null)
@@ -1442,7 +1454,8 @@ namespace BrinoVex
                             }
                             catch (Exception e)
                             {
-                                Debugger.Break();
+                                if (Debugger.IsAttached)
+                                    Debugger.Break();
                                 Alog.Log("Error reading Number of Rounds for Section " + ThisSection.SectionLetter + " from the ROUNDDATA Table", true, Color.Red);
                                 Alog.Log("Error Source:       F_Main.SetUpTables\r\n", true, Color.Red);
                                 Alog.Log(e.Message + "\r\n", true, Color.Red);

@@ -86,6 +86,7 @@ namespace BrinoVex
             // 
             // B_Cancel
             // 
+            this.B_Cancel.CausesValidation = false;
             this.B_Cancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.B_Cancel.Location = new System.Drawing.Point( 120, 83);
             this.B_Cancel.Name = "B_Cancel";

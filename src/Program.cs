@@ -53,8 +53,11 @@ static class Program
             // with at least one argument, so there is always a trailing space to remove.
             _Path.Remove(_Path.Length - 1, 1); // Remove last space
 
-            // Clean up formatting markers if present
-            _FileName = _Path.ToString().Replace("/f:[",string.Empty).Replace("]",string.Empty);
+            // Clean up formatting markers if present. Only the closing marker at the end goes, so a
+            // ']' within the path stays.
+            _FileName = _Path.ToString().Replace("/f:[",string.Empty);
+            if (_FileName.EndsWith("]"))
+                _FileName = _FileName.Remove(_FileName.Length - 1);
         }
 
         // Start the main application window

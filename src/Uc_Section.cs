@@ -229,12 +229,11 @@ namespace BrinoVex
 			}
 
 			// Passing false runs a single round. RoundComplete removes its handler afterwards, so
-			// each click subscribes it once more.
+			// each click subscribes it once more, before the round can complete.
+			RndReporter.RoundComplete += RoundComplete;
 			var reportingThread = new Thread(RndReporter.ReportRound) { IsBackground = true };
 			reportingThread.SetApartmentState(ApartmentState.STA);
 			reportingThread.Start(false);
-
-			RndReporter.RoundComplete += RoundComplete;
 		}
 
 		/// <summary>
@@ -663,7 +662,7 @@ namespace BrinoVex
 						if (F_Main.NbrOleDbUsers == 0)
 						{
 							Alog.Log($"Section {SectionLetter}, Round {NextRound}, closing connection to the Database\r\n", true);
-							S_OleDbConnection.Close();
+							S_OleDbConnection?.Close();
 							S_OleDbConnection = null;
 						}
 
@@ -703,7 +702,7 @@ namespace BrinoVex
 					if (F_Main.NbrOleDbUsers == 0)
 					{
 						Alog.Log($"Section {SectionLetter}, Round {NextRound}, closing connection to the Database\r\n", true);
-						S_OleDbConnection.Close();
+						S_OleDbConnection?.Close();
 						S_OleDbConnection = null;
 					}
 				}
@@ -766,13 +765,6 @@ namespace BrinoVex
 						result.Direction = pairIsNS ? result.Direction + delta : result.Direction + LowestTeamDelta;
 					}
 				};
-			}
-
-			if (LowestTableDelta != 0)
-			foreach (var table in Tables)
-			{
-				// Update Table Number again for reporting
-				table.TableNbr += LowestTableDelta;
 			}
 
 			// Update all players within

@@ -57,7 +57,7 @@ namespace System.Data.OleDb
         public OleDbParameter Add( string parameterName, OleDbType oleDbType ) => AddWithValue( parameterName, null );
     }
 
-    public class OleDbCommand
+    public class OleDbCommand : IDisposable
     {
         private static readonly Regex AccessSql = new Regex( @"'[^']*'|#[^#]*#|\?|(?<![\[\w])Table(?![\]\w])" );
 
@@ -74,6 +74,11 @@ namespace System.Data.OleDb
         {
             CommandText = cmdText;
             Connection = connection;
+        }
+
+        // A command holds nothing between calls: each call makes and runs its own SQLite command.
+        public void Dispose()
+        {
         }
 
         private SqliteCommand ToSqlite()

@@ -59,6 +59,34 @@ public class ReportTests
     });
 
     [Fact]
+    public void Job9_FirstTableWithoutABoard_OtherTablesReportItOnce() => OnUi(() =>
+    {
+        string scrp = Path.Combine(TempDir(), "short.scrp");
+        File.WriteAllLines(scrp, File.ReadAllLines(Stub("example.scrp")).Where(l => !l.Contains("BoardNbr=\"2\" NS=\"1\"")));
+        using var run = new Run(NewInterfaceFile());
+        Uc_Section a = run.Ready(0, scrp);
+
+        a.B_NextRound.PerformClick();
+        Pump(() => a.B_NextRound.Text == "Round 2" && a.B_NextRound.Enabled);
+
+        Assert.Equal(new[] { "1|1", "2|3", "3|5", "2|4", "3|6" }, Rows(run.File, "SELECT [Table], Board FROM ReceivedData ORDER BY ID"));
+    });
+
+    [Fact]
+    public void Job9_DatabaseErrorInARound_IsLoggedAndTheRoundStillEnds() => OnUi(() =>
+    {
+        using var run = new Run(NewInterfaceFile());
+        Uc_Section a = run.Ready(0, Stub("example.scrp"));
+        Execute(run.File, "DROP TABLE IntermediateData;");
+
+        a.B_NextRound.PerformClick();
+        Pump(() => a.B_NextRound.Text == "Round 2" && a.B_NextRound.Enabled);
+
+        Assert.Contains("C_Round Reporter.ReportResult", run.Log(0));
+        Assert.Null(a.S_OleDbConnection);
+    });
+
+    [Fact]
     public void Job10_AllRoundsInTwoSections_ShareOneConnectionAndRunToTheEnd() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
