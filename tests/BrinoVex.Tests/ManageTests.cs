@@ -9,7 +9,7 @@ public class ManageTests
         Math.Abs(2 * window.X + window.Width - 2 * other.X - other.Width) <= 2 && Math.Abs(2 * window.Y + window.Height - 2 * other.Y - other.Height) <= 2;
 
     [Fact]
-    public void Job11_ManageTimings_RefusesBadTimesAndSavesGoodOnesForTheNextRound() => OnUi(() =>
+    public void ManageTimings_RefusesBadTimesAndSavesGoodOnesForTheNextRound() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile(), playInterval: 3000, resultInterval: 0);
         var warnings = new List<string>();

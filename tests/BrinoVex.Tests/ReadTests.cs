@@ -14,7 +14,7 @@ public class ReadTests
     }
 
     [Fact]
-    public void Job5_ReadBridgewebsFile_FillsTheSelectedSection() => OnUi(() =>
+    public void ReadBridgewebsFile_FillsTheSelectedSection() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
         Uc_Section a = run.Section(0);
@@ -31,7 +31,7 @@ public class ReadTests
     });
 
     [Fact]
-    public void Job5_FileNamingAnotherSection_IsReadIntoThatSection() => OnUi(() =>
+    public void FileNamingAnotherSection_IsReadIntoThatSection() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
         Uc_Section a = run.Section(0), b = run.Section(1);
@@ -56,7 +56,7 @@ public class ReadTests
     });
 
     [Fact]
-    public void Job5_IndividualEvent_SeatsPlayersAndReportsAllFourSeats() => OnUi(() =>
+    public void IndividualEvent_SeatsPlayersAndReportsAllFourSeats() => OnUi(() =>
     {
         string file = NewInterfaceFile(@"DROP TABLE RoundData;
             CREATE TABLE RoundData (Section INTEGER, [Table] INTEGER, Round INTEGER, NSPair INTEGER, EWPair INTEGER,
@@ -82,7 +82,7 @@ public class ReadTests
     });
 
     [Fact]
-    public void Job5_InvalidFile_IsRefusedWithAMessage() => OnUi(() =>
+    public void InvalidFile_IsRefusedWithAMessage() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
 
@@ -100,7 +100,7 @@ public class ReadTests
     [InlineData("<BoardsPerRound>2<", "<BoardsPerRound>3<", "Conflicting 'Number of Boards per Set'")]
     [InlineData("Round=\"3\" Table=\"3\"", "Round=\"3\" Table=\"9\"", "Result for unknown table 9")]
     [InlineData("Round=\"3\" Table=\"3\"", "Round=\"8\" Table=\"3\"", "Result for unknown round 8")]
-    public void Job5_FileThatConflictsWithTheDatabase_AbortsTheRead(string from, string to, string logged) => OnUi(() =>
+    public void FileThatConflictsWithTheDatabase_AbortsTheRead(string from, string to, string logged) => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
 
@@ -112,7 +112,7 @@ public class ReadTests
     });
 
     [Fact]
-    public void Job6_ReadScoreBridgeFile_FillsTheSectionOnceWithResultsPerRound() => OnUi(() =>
+    public void ReadScoreBridgeFile_FillsTheSectionOnceWithResultsPerRound() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
         Uc_Section a = run.Section(0);
@@ -138,7 +138,7 @@ public class ReadTests
     });
 
     [Fact]
-    public void Job6_MissingPairAndArrowSwitchLines_AreShown() => OnUi(() =>
+    public void MissingPairAndArrowSwitchLines_AreShown() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
         Uc_Section a = run.Section(0);
@@ -151,7 +151,7 @@ public class ReadTests
     });
 
     [Fact]
-    public void Job6_FileMissingAMarker_IsReportedAndNotRead() => OnUi(() =>
+    public void FileMissingAMarker_IsReportedAndNotRead() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
 
@@ -164,7 +164,7 @@ public class ReadTests
     });
 
     [Fact]
-    public void Job6_ReadButton_RefusesOtherFileTypesAndTellsOfACancel() => OnUi(() =>
+    public void ReadButton_RefusesOtherFileTypesAndTellsOfACancel() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
         string other = Path.Combine(TempDir(), "results.txt");

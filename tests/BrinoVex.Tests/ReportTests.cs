@@ -4,7 +4,7 @@ using static Harness;
 public class ReportTests
 {
     [Fact]
-    public void Job7_LogOnTables_MarksTheSectionsTablesLoggedOn() => OnUi(() =>
+    public void LogOnTables_MarksTheSectionsTablesLoggedOn() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
         Uc_Section a = run.Section(0);
@@ -19,7 +19,7 @@ public class ReportTests
     });
 
     [Fact]
-    public void Job8_RegisterPlayers_WritesEachSeatWithTheNameCutTo18Characters() => OnUi(() =>
+    public void RegisterPlayers_WritesEachSeatWithTheNameCutTo18Characters() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
 
@@ -37,7 +37,7 @@ public class ReportTests
     });
 
     [Fact]
-    public void Job9_RoundButton_ReportsContractsThenResultsRoundByRound() => OnUi(() =>
+    public void RoundButton_ReportsContractsThenResultsRoundByRound() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
         Uc_Section a = run.Ready(0, Stub("example.scrp"));
@@ -59,7 +59,7 @@ public class ReportTests
     });
 
     [Fact]
-    public void Job9_FirstTableWithoutABoard_OtherTablesReportItOnce() => OnUi(() =>
+    public void FirstTableWithoutABoard_OtherTablesReportItOnce() => OnUi(() =>
     {
         string scrp = Path.Combine(TempDir(), "short.scrp");
         File.WriteAllLines(scrp, File.ReadAllLines(Stub("example.scrp")).Where(l => !l.Contains("BoardNbr=\"2\" NS=\"1\"")));
@@ -73,7 +73,7 @@ public class ReportTests
     });
 
     [Fact]
-    public void Job9_DatabaseErrorInARound_IsLoggedAndTheRoundStillEnds() => OnUi(() =>
+    public void DatabaseErrorInARound_IsLoggedAndTheRoundStillEnds() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
         Uc_Section a = run.Ready(0, Stub("example.scrp"));
@@ -87,7 +87,7 @@ public class ReportTests
     });
 
     [Fact]
-    public void Job10_AllRoundsInTwoSections_ShareOneConnectionAndRunToTheEnd() => OnUi(() =>
+    public void AllRoundsInTwoSections_ShareOneConnectionAndRunToTheEnd() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
         Uc_Section a = run.Ready(0, Stub("example.scrp"));
@@ -108,7 +108,7 @@ public class ReportTests
     });
 
     [Fact]
-    public void Job10_Stop_EndsTheRunAfterTheRoundInProgress() => OnUi(() =>
+    public void Stop_EndsTheRunAfterTheRoundInProgress() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
         Uc_Section a = run.Ready(0, Stub("example.scrp"));

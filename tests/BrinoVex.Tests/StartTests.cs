@@ -6,7 +6,7 @@ using static Harness;
 public class StartTests
 {
     [Fact]
-    public void Job1_StartWithInterfaceFile_OneTabPerSectionFilledFromTheDatabase() => OnUi(() =>
+    public void StartWithInterfaceFile_OneTabPerSectionFilledFromTheDatabase() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
 
@@ -25,7 +25,7 @@ public class StartTests
     });
 
     [Fact]
-    public void Job1_RoundDataWithAnotherColumnCount_LeavesTheSectionUnread() => OnUi(() =>
+    public void RoundDataWithAnotherColumnCount_LeavesTheSectionUnread() => OnUi(() =>
     {
         string file = NewInterfaceFile("ALTER TABLE RoundData ADD COLUMN Extra INTEGER;");
         using var run = new Run(file);
@@ -54,7 +54,7 @@ public class StartTests
     }
 
     [Fact]
-    public void Job2_StartWithNoArgument_UsesTheNewestFileInTheConfiguredFolder() => OnUi(() =>
+    public void StartWithNoArgument_UsesTheNewestFileInTheConfiguredFolder() => OnUi(() =>
     {
         string home = TempDir();
         string folder = Path.Combine(home, "Quavovio");
@@ -73,7 +73,7 @@ public class StartTests
     });
 
     [Fact]
-    public void Job3_SectionAddedWhileRunning_GetsItsOwnTab() => OnUi(() =>
+    public void SectionAddedWhileRunning_GetsItsOwnTab() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
 
@@ -89,7 +89,7 @@ public class StartTests
     });
 
     [Fact]
-    public void Job4_ChoosingATab_MakesItTheSectionTheReadButtonFills() => OnUi(() =>
+    public void ChoosingATab_MakesItTheSectionTheReadButtonFills() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
 
@@ -104,7 +104,7 @@ public class StartTests
     });
 
     [Fact]
-    public void Job12_AboutMenu_OpensTheAboutBox() => OnUi(() =>
+    public void AboutMenu_OpensTheAboutBox() => OnUi(() =>
     {
         using var run = new Run(NewInterfaceFile());
         Form about = null;
@@ -123,7 +123,7 @@ public class StartTests
     });
 
     [Fact]
-    public void Job13_ClosingTheWindow_ClosesTheConnectionASectionHolds() => OnUi(() =>
+    public void ClosingTheWindow_ClosesTheConnectionASectionHolds() => OnUi(() =>
     {
         var run = new Run(NewInterfaceFile(), playInterval: 3000);
         Uc_Section a = run.Ready(0, Stub("example.scrp"));
