@@ -219,7 +219,7 @@ namespace BrinoVex
 
                         // Build the command string depending on the Type of Event
                         // Emulates the behaviour of the BMDataReceiver entry point call
-                        if ( F_Main.EventType == 0 )
+                        if ( F_Main.EventType == F_Main.MovementClass.Pairs )
                         {
                             // Is a PBN Pairs event
                             command =
@@ -374,7 +374,7 @@ namespace BrinoVex
                 sResult = "";
             }
 
-            if ( F_Main.EventType == 0 )
+            if ( F_Main.EventType == F_Main.MovementClass.Pairs )
             {
                 this.Alog.Log( $"Result: Round: {ThisSection.NextRound}, Table: {ThisResult.TableNbr}, Board: {ThisResult.BoardNbr}, " +
                                $"NS: {ThisResult.NSPair}, EW: {ThisResult.EWPair}\r\n" );
