@@ -190,7 +190,7 @@ namespace BrinoVex
         private void ReportContracts( int BoardIndex )
         {
             C_Result result = null;
-            string? command = string.Empty, sResult = string.Empty;
+            string? command = string.Empty;
             int iNth = 0;
 
             this.Alog.Log(
@@ -299,7 +299,6 @@ namespace BrinoVex
         {
             C_Result result;
 
-            string sResult = string.Empty;
             int nth = -1;
 
             nth = BoardIndx;
@@ -326,7 +325,7 @@ namespace BrinoVex
             int Interval = BrinoVex.Properties.Settings.Default.ResultInterval;
             // A zero setting becomes 100 ms because a System.Timers.Timer interval must be greater
             // than zero.
-            ResultIntervalTimer.Interval = Interval == 0 ? 100 : (double)Interval;
+            ResultIntervalTimer.Interval = Interval == 0 ? 100 : Interval;
             ResultIntervalTimer.Start();
 
             return 1; // We have just successfully reported ONE result, unless the first table lacks this board

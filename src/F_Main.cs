@@ -349,7 +349,6 @@ namespace BrinoVex
         {
             Uc_Section uc_Section = F_Main.Sections[SectIdx];
             C_XMLDescriptor xMLDescriptor = null;
-            C_XMLElement xmlElement;
 
             Alog.Switch(uc_Section);
 
@@ -972,7 +971,6 @@ namespace BrinoVex
             OleDbDataReader S_OleDbReader = null;
             OleDbCommand S_OleDbCommand = null;
             List<C_SectionParams> SectionParams = new List<C_SectionParams>(5);
-            string TableName = string.Empty;
 
             SectionParams.Clear();
 
