@@ -53,13 +53,13 @@ namespace BrinoVex
                 {
                     O_OleDbConnection.Open(); // Open a connection to the database.
                 }
-                catch (Exception BMdata)
+                catch (Exception E)
                 {
                     if (System.Diagnostics.Debugger.IsAttached)
                         System.Diagnostics.Debugger.Break();
                     Alog.Log( "Error opening connection to Quavovio (Access 2000) interface file\r\n", true, Color.Red );
                     Alog.Log( "Error Source: C_PlayerDatabase.ReadPlayerDatabase\r\n", true, Color.Red );
-                    Alog.Log( "Error Description:  " + BMdata.Message + "\r\n", true, Color.Red );
+                    Alog.Log( "Error Description:  " + E.Message + "\r\n", true, Color.Red );
 
                     if (O_OleDbConnection != null)
                     {

@@ -387,8 +387,8 @@ namespace BrinoVex {
                 AttributeValues = MatchValues.Matches(XMLines[idx]);
 
                 // Store player numbers attribute and position from node
-                int TelNbrOffsetFor1Line = AttributeValues.Count == 4 ? 2 : 1;
-                Player1 = FindPlayer(AttributeValues[TelNbrOffsetFor1Line].Value.Trim('"'));
+                int Player1Offset = AttributeValues.Count == 4 ? 2 : 1;
+                Player1 = FindPlayer(AttributeValues[Player1Offset].Value.Trim('"'));
                 TeamTmp = int.Parse(AttributeValues[0].Value.Trim('"')) + ThisSection.LowestTeamDelta;
                 Player1.TeamNbr = TeamTmp.ToString();
                 Player1.IsFirstPlayer = true;
@@ -399,7 +399,7 @@ namespace BrinoVex {
 
 
 
-                Player2 = FindPlayer(AttributeValues[TelNbrOffsetFor1Line + 1].Value.Trim('"'));
+                Player2 = FindPlayer(AttributeValues[Player1Offset + 1].Value.Trim('"'));
                 // Both players of a pair get the same team number, shifted by LowestTeamDelta.
                 TeamTmp = int.Parse(AttributeValues[0].Value.Trim('"')) + ThisSection.LowestTeamDelta;
                 Player2.TeamNbr = TeamTmp.ToString();

@@ -557,11 +557,11 @@ namespace BrinoVex
             }
 
             // A round-1 row with no North or no East number marks the table where a pair sits out.
-            C_RoundConfig firstConfig1 = uc.RoundConfigs.Find(x => x.RoundNbr == 1 && (x.NTeamNbr == 0 || x.ETeamNbr == 0));
-            if (firstConfig1 != null)
+            C_RoundConfig missingPairConfig = uc.RoundConfigs.Find(x => x.RoundNbr == 1 && (x.NTeamNbr == 0 || x.ETeamNbr == 0));
+            if (missingPairConfig != null)
             {
-                uc.MissingPairTable = firstConfig1.TableNbr;
-                uc.MissingPairOrientation = (firstConfig1.NTeamNbr == 0) ? "NS" : "EW";
+                uc.MissingPairTable = missingPairConfig.TableNbr;
+                uc.MissingPairOrientation = (missingPairConfig.NTeamNbr == 0) ? "NS" : "EW";
                 uc.Tb_MissingPairTable.Text = uc.MissingPairTable.ToString();
                 uc.Tb_MissingPairDiretion.Text = uc.MissingPairOrientation;
                 // A missing pair number already given by the Section table is kept. It is derived
@@ -754,14 +754,14 @@ namespace BrinoVex
                         StringBuilder SBuilder = new StringBuilder();
                         SBuilder.Clear();
                         string[] Items = uc_Section.ScoreBridgeLines[NbrDataLines].Split(',');
-                        int NrbArrowRounds;
+                        int NbrArrowRounds;
                         // The second field gives how many following lines there are, each holding
                         // one round number. A count that is missing, non-numeric or zero leaves
                         // the previous list in place.
-                        if ((int.TryParse(Items[1], out NrbArrowRounds)) && (NrbArrowRounds > 0))
+                        if ((int.TryParse(Items[1], out NbrArrowRounds)) && (NbrArrowRounds > 0))
                         {
                             uc_Section.ArrowSwitchedRounds.Clear();
-                            for (int j = 1; j <= NrbArrowRounds; j++)
+                            for (int j = 1; j <= NbrArrowRounds; j++)
                             {
                                 SBuilder.Append(uc_Section.ScoreBridgeLines[NbrDataLines + j] + ", ");
                                 uc_Section.ArrowSwitchedRounds.Add(int.Parse(uc_Section.ScoreBridgeLines[NbrDataLines + j]));

@@ -328,7 +328,7 @@ namespace BrinoVex
 		{
 
 			string pName = string.Empty;
-			string insertSql = string.Empty;
+			string updateSql = string.Empty;
 			int playerCount;
 
 			// Disable B_Register button
@@ -381,10 +381,10 @@ namespace BrinoVex
 					// This is an UPDATE, so a PlayerNumbers row must already exist for the
 					// section, table and direction. If none matches, nothing is written and the
 					// player is still counted.
-					insertSql = "UPDATE [PlayerNumbers] SET [Number]= ?, [Name]= ?, [TimeLog]= ?, [Round]= 0, [Processed]= 0 WHERE Section= ? AND Table= ? AND Direction= ?";
+					updateSql = "UPDATE [PlayerNumbers] SET [Number]= ?, [Name]= ?, [TimeLog]= ?, [Round]= 0, [Processed]= 0 WHERE Section= ? AND Table= ? AND Direction= ?";
 
-					// Define the InsertSQL command
-					S_OleDbUpdateCmd = new OleDbCommand { CommandText = insertSql, CommandType = CommandType.Text, Connection = S_OleDbConnection };
+					// Define the UpdateSQL command
+					S_OleDbUpdateCmd = new OleDbCommand { CommandText = updateSql, CommandType = CommandType.Text, Connection = S_OleDbConnection };
 					// OleDb parameters bind by position, so these must stay in the order of the
 					// question marks.
 					S_OleDbUpdateCmd.Parameters.AddWithValue("?", memberNbr ?? string.Empty);
@@ -412,7 +412,7 @@ namespace BrinoVex
 							Debugger.Break();
 						Alog.Log($"Error Description: {ex.Message}\r\n", true, Color.Red);
 						Alog.Log($"Error Source:       Section {SectionLetter}, B_RegisterPlayers\r\n", true, Color.Red);
-						Alog.Log($"OleDb Command String: {insertSql}\r\n", true, Color.Red);
+						Alog.Log($"OleDb Command String: {updateSql}\r\n", true, Color.Red);
 						S_OleDbConnection.Close();
 						S_OleDbConnection = null;
 						return;
