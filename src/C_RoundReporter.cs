@@ -295,7 +295,7 @@ namespace BrinoVex
         /// <summary>
         /// Reports board BoardIndx at the first table and starts the result timer from that index.
         /// </summary>
-        private int ReportFirstTableResult( int BoardIndx )
+        private void ReportFirstTableResult( int BoardIndx )
         {
             C_Result result;
 
@@ -327,8 +327,6 @@ namespace BrinoVex
             // than zero.
             ResultIntervalTimer.Interval = Interval == 0 ? 100 : Interval;
             ResultIntervalTimer.Start();
-
-            return 1; // We have just successfully reported ONE result, unless the first table lacks this board
         } // End ReportFirstTableResult
 
         /// <summary>
