@@ -99,6 +99,10 @@ static class Harness
         Pump(() => DateTime.Now >= end, seconds + 5);
     }
 
+    /// <summary>The window's timer that looks for new sections; null until Shown has read the file.</summary>
+    public static System.Timers.Timer Poller(F_Main form) =>
+        (System.Timers.Timer)typeof(F_Main).GetField("SectionPoller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
     /// <summary>Where the last message box stood when it was answered.</summary>
     public static Rectangle LastBox;
 
@@ -202,7 +206,7 @@ sealed class Run : IDisposable
     public void Dispose()
     {
         // The poller of a closed window would go on reading the next test's interface file.
-        ((System.Timers.Timer)typeof(F_Main).GetField("SectionPoller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form))?.Stop();
+        Harness.Poller(Form)?.Stop();
         Form.Close();
     }
 }

@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using BrinoVex;
 using ScoreBridge_Common;
 using static Harness;
@@ -20,9 +21,17 @@ public class StartTests
         // Section 2's EW pair 2 sits out at table 2: derived from round 1 of RoundData.
         Assert.Equal(new[] { "2", "2", "EW", "2" }, new[] { b.Tb_NbrTables, b.Tb_MissingPairTable, b.Tb_MissingPairDiretion, b.Tb_MissingPair }.Select(t => t.Text));
         Assert.Equal(new[] { 1, 2, 3 }, a.Tables.Select(t => t.TableNbr));
+        PlayersRead();
+    });
+
+    // Its own method, compiled only when called: Mono runs C_PlayerDatabase's field initialisers
+    // when it compiles a method that reads its fields, and they need the sections made first.
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static void PlayersRead()
+    {
         Assert.Equal(18, C_PlayerDatabase.pDatabase.Count);
         Assert.Contains(C_PlayerDatabase.pDatabase, p => p.name1 == "Mary Ann" && p.name2 == "Taylor" && p.Id == "201");
-    });
+    }
 
     [Fact]
     public void RoundDataWithAnotherColumnCount_LeavesTheSectionUnread() => OnUi(() =>
@@ -40,9 +49,13 @@ public class StartTests
         var timer = new System.Windows.Forms.Timer { Interval = 100 };
         timer.Tick += (s, e) =>
         {
-            if (Application.OpenForms["F_Main"] is F_Main form && form.Visible && F_Main.Sections[0].Rtb_Log.Text != "")
+            // The log lets messages through while Shown runs; Shown has ended once it has logged
+            // the abort or started the section poller.
+            if (Application.OpenForms["F_Main"] is F_Main form && form.Visible
+                && (F_Main.Sections[0].Rtb_Log.Text.Contains("Aborting Reporting of Results") || Poller(form) != null))
             {
                 timer.Stop();
+                Poller(form)?.Stop();
                 log = F_Main.Sections[0].Rtb_Log.Text;
                 form.Close();
             }
